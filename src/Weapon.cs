@@ -52,14 +52,14 @@ public class Weapon : MonoBehaviour
         // missing key, so the hunter stays as the scene left it.
         if (PlayerPrefs.GetInt ("CompradaMover") == 1)
         {
-            candadoMover.SetActive(true);
+            CompradaMover = true;
             BtnMover.interactable = true;
             BtnTapaMover.SetActive(false);
         }
 
         if (PlayerPrefs.GetInt("CompradaSniper") == 1)
         {
-            candadoSniper.SetActive(true);
+            CompradaSniper = true;
             BtnSniper.interactable = true;
             BtnTapasniper.SetActive(false);
         }
