@@ -17,7 +17,9 @@ public static class Program
 
     public static void Run(string scene, TextReader input, TextWriter output)
     {
-        var scripts = scene == "game" ? Game() : Menu();
+        // Both scenes hold one QTYsLoader with the points and arrows Texts.
+        var loader = new QTYsLoader { puntos = new Text(), flechas = new Text() };
+        var scripts = scene == "game" ? Game(loader) : Menu(loader);
         Send(scripts, "Awake");
         Send(scripts, "Start");
         Print(scripts, output);
@@ -43,9 +45,8 @@ public static class Program
         return obj;
     }
 
-    private static List<MonoBehaviour> Menu()
+    private static List<MonoBehaviour> Menu(QTYsLoader loader)
     {
-        var loader = new QTYsLoader { puntos = new Text(), flechas = new Text() };
         var weapon = new Weapon
         {
             points = loader.puntos,
@@ -57,9 +58,8 @@ public static class Program
     }
 
     // Each weapon carries a MoverBallesta whose arrow is its own and whose counter is the loader's.
-    private static List<MonoBehaviour> Game()
+    private static List<MonoBehaviour> Game(QTYsLoader loader)
     {
-        var loader = new QTYsLoader { puntos = new Text(), flechas = new Text() };
         var armas = new[] { Obj(false), Obj(false), Obj(false) };
         var scripts = new List<MonoBehaviour>
         {
