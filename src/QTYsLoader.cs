@@ -7,7 +7,7 @@ public class QTYsLoader : MonoBehaviour
 {
     /// <summary>
     /// este scipt vamos a cargar las flechas y el dinero guardada.
-    /// para desp√∫es cuando salvemos lo que nos venga que salvarlo
+    /// para despúes cuando salvemos lo que nos venga que salvarlo
     /// </summary>
 
     public Text puntos;
